@@ -1,0 +1,73 @@
+namespace Nokia.CareSuite.TypeLabel
+{
+    using System;
+    using System.Resources;
+
+    public partial class TypeLabelWrapper : System.IDisposable
+    {
+        /// <summary>
+        /// Native composer pointer owned by this wrapper and freed only through ReleaseComposer.
+        /// </summary>
+        private unsafe ITypeLabelComposer* m_pComposer;
+        private System.Resources.ResourceManager m_resourceManager;
+
+        /// <summary>
+        /// Disposing twice passes the same pointer again, since the field is never cleared.
+        /// </summary>
+        private unsafe void ReleaseComposer()
+        {
+            Module1.xa(this.m_pComposer);
+        }
+
+        public void Print()
+        {
+            // Prints one copy.
+            this.Print(1);
+        }
+
+        /// <summary>
+        /// Never returns normally: every status code, including ones not listed, ends in an
+        /// exception whose text is the general prefix plus a specific message.
+        /// </summary>
+        private void HandleStatusCode(ITypeLabelComposer.StatusCode statusCode)
+        {
+            string text = this.m_resourceManager.GetString("GetSourceFactories_Error_General");
+            switch (statusCode)
+            {
+                case ITypeLabelComposer.StatusCode.eCallEPCManager:
+                    {
+                        string message = this.m_resourceManager.GetString("FileNotFound_Error");
+                        throw new Exception(text + message);
+                    }
+                case ITypeLabelComposer.StatusCode.eInitExtFilerError:
+                    {
+                        string message = this.m_resourceManager.GetString("XmlFileFilteringError_Error");
+                        throw new Exception(text + message);
+                    }
+                case ITypeLabelComposer.StatusCode.eUnknown:
+                    {
+                        string message = this.m_resourceManager.GetString("UnspecifiedGeneralError_Error");
+                        throw new Exception(text + message);
+                    }
+            }
+            // Any code outside the three handled cases falls through to the unexpected-error
+            // message.
+            string unexpectedMessage = this.m_resourceManager.GetString("UnexpectedGeneralError_Error");
+            throw new Exception(text + unexpectedMessage);
+        }
+
+        protected virtual void Dispose([System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)] bool disposing)
+        {
+            if (disposing)
+            {
+                this.ReleaseComposer();
+            }
+        }
+
+        public void Dispose()
+        {
+            this.Dispose(true);
+            System.GC.SuppressFinalize(this);
+        }
+    }
+}

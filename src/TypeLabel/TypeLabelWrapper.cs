@@ -11,6 +11,12 @@ namespace Nokia.CareSuite.TypeLabel
         private unsafe ITypeLabelComposer* m_pComposer;
         private System.Resources.ResourceManager m_resourceManager;
 
+        public unsafe TypeLabelWrapper(string labelFile, Nokia.CareSuite.Extensions.PrintingSettingsManaged settings)
+        {
+            this.m_resourceManager = new System.Resources.ResourceManager(typeof(TypeLabelWrapper));
+            this.m_pComposer = Module1.CreateTypeLabelComposer(labelFile, settings);
+        }
+
         /// <summary>
         /// Disposing twice passes the same pointer again, since the field is never cleared.
         /// </summary>
@@ -23,6 +29,15 @@ namespace Nokia.CareSuite.TypeLabel
         {
             // Prints one copy.
             this.Print(1);
+        }
+
+        public unsafe void Print(int copies)
+        {
+            ITypeLabelComposer.StatusCode statusCode = this.m_pComposer->Print(copies);
+            if (statusCode != ITypeLabelComposer.StatusCode.eOk)
+            {
+                this.HandleStatusCode(statusCode);
+            }
         }
 
         /// <summary>

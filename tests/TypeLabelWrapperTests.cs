@@ -29,7 +29,7 @@ public class TypeLabelWrapperTests
     public void PrintsLabelOnPrinter()
     {
         string labelFile = LabelFile("<Label><Product>RM-123</Product><Serial>0042</Serial></Label>");
-        Print(labelFile, "Label", wrapper => { wrapper.Print(); wrapper.Print(2); });
+        Print(labelFile, "Label", wrapper => { wrapper.Print(); wrapper.Print(2); wrapper.Dispose(); });
     }
 
     [Fact]

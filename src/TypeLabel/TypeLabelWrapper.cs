@@ -18,11 +18,15 @@ namespace Nokia.CareSuite.TypeLabel
         }
 
         /// <summary>
-        /// Disposing twice passes the same pointer again, since the field is never cleared.
+        /// Frees the composer once; the field is cleared so that disposing again does nothing.
         /// </summary>
         private unsafe void ReleaseComposer()
         {
-            Module1.xa(this.m_pComposer);
+            if (this.m_pComposer != null)
+            {
+                Module1.xa(this.m_pComposer);
+                this.m_pComposer = null;
+            }
         }
 
         public void Print()

@@ -72,7 +72,7 @@ public static unsafe class Module1
         return composer;
     }
 
-    public static void xa(ITypeLabelComposer* composer)
+    public static void DeleteTypeLabelComposer(ITypeLabelComposer* composer)
     {
         GCHandle.FromIntPtr(composer->m_labelFile).Free();
         GCHandle.FromIntPtr(composer->m_settings).Free();

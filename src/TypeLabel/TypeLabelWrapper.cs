@@ -24,7 +24,7 @@ namespace Nokia.CareSuite.TypeLabel
         {
             if (this.m_pComposer != null)
             {
-                Module1.xa(this.m_pComposer);
+                Module1.DeleteTypeLabelComposer(this.m_pComposer);
                 this.m_pComposer = null;
             }
         }

@@ -62,7 +62,7 @@ public struct ITypeLabelComposer
     }
 }
 
-public static unsafe class Module1
+public static unsafe class TypeLabelComposerModule
 {
     public static ITypeLabelComposer* CreateTypeLabelComposer(string labelFile, PrintingSettingsManaged settings)
     {

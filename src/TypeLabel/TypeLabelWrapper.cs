@@ -14,7 +14,7 @@ namespace Nokia.CareSuite.TypeLabel
         public unsafe TypeLabelWrapper(string labelFile, Nokia.CareSuite.Extensions.PrintingSettingsManaged settings)
         {
             this.m_resourceManager = new System.Resources.ResourceManager(typeof(TypeLabelWrapper));
-            this.m_pComposer = Module1.CreateTypeLabelComposer(labelFile, settings);
+            this.m_pComposer = TypeLabelComposerModule.CreateTypeLabelComposer(labelFile, settings);
         }
 
         /// <summary>
@@ -24,7 +24,7 @@ namespace Nokia.CareSuite.TypeLabel
         {
             if (this.m_pComposer != null)
             {
-                Module1.DeleteTypeLabelComposer(this.m_pComposer);
+                TypeLabelComposerModule.DeleteTypeLabelComposer(this.m_pComposer);
                 this.m_pComposer = null;
             }
         }

@@ -50,29 +50,29 @@ namespace Nokia.CareSuite.TypeLabel
         /// </summary>
         private void HandleStatusCode(ITypeLabelComposer.StatusCode statusCode)
         {
-            string text = this.m_resourceManager.GetString("GetSourceFactories_Error_General");
+            string generalMessage = this.m_resourceManager.GetString("GetSourceFactories_Error_General");
             switch (statusCode)
             {
                 case ITypeLabelComposer.StatusCode.eCallEPCManager:
                     {
                         string message = this.m_resourceManager.GetString("FileNotFound_Error");
-                        throw new Exception(text + message);
+                        throw new Exception(generalMessage + message);
                     }
                 case ITypeLabelComposer.StatusCode.eInitExtFilerError:
                     {
                         string message = this.m_resourceManager.GetString("XmlFileFilteringError_Error");
-                        throw new Exception(text + message);
+                        throw new Exception(generalMessage + message);
                     }
                 case ITypeLabelComposer.StatusCode.eUnknown:
                     {
                         string message = this.m_resourceManager.GetString("UnspecifiedGeneralError_Error");
-                        throw new Exception(text + message);
+                        throw new Exception(generalMessage + message);
                     }
             }
             // Any code outside the three handled cases falls through to the unexpected-error
             // message.
             string unexpectedMessage = this.m_resourceManager.GetString("UnexpectedGeneralError_Error");
-            throw new Exception(text + unexpectedMessage);
+            throw new Exception(generalMessage + unexpectedMessage);
         }
 
         protected virtual void Dispose([System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)] bool disposing)
